@@ -268,6 +268,16 @@ public class StartScreenScript : MonoBehaviour
             gameObject.GetComponent<AudioSource>().PlayOneShot(LevelUpSound);
         }
 
+        if (WatchedGemsVideo)
+        {
+            PlayerPrefs.SetInt("TotalGemsInt", PlayerPrefs.GetInt("TotalGemsInt") + 100);
+            WatchedGemsVideo = false;
+            GemsVideo.SetActive(false);
+            Time.timeScale = 0;
+            WatchedRewardedVideoAd = true;
+            gameObject.GetComponent<AudioSource>().PlayOneShot(LevelUpSound);
+        }
+
         if (ChangeWeaponClicked)
         {
             if (WeaponInt == 1)

@@ -812,6 +812,14 @@ public class GUIControls : MonoBehaviour
             }
         }
 
+        //Complete the mission once its count reaches the goal shown, then go on to the next mission
+        string[] MissionProgress = MissionCompletionText.text.Split('/');
+        if (PlayClicked == true && Time.timeScale > 0 && CompletedMissions == false && ShowCompletedMission == false && PlayerWon == false && PlayerPrefs.GetInt("CurrentMission") <= 20 && int.Parse(MissionProgress[0]) >= int.Parse(MissionProgress[1]))
+        {
+            PlayerPrefs.SetInt("CurrentMission", PlayerPrefs.GetInt("CurrentMission") + 1);
+            ShowCompletedMission = true;
+        }
+
         //Display mission complete for 1 second, then display mission
         if (ShowCompletedMission == true)
         {

@@ -1,0 +1,69 @@
+// Starts each test as a new run of the app: the scripts' static fields and the saved progress
+// cleared, the scenes registered as the example registers them, "StartScreen" loaded. The
+// stand-in's state is static, as Unity's is, so the tests run one at a time.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+using UnityStandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game
+{
+    public static StringWriter Output;
+
+    public static void NewRun(params (string Key, int Value)[] saved)
+    {
+        var statics = typeof(GUIControls).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic));
+        foreach (var field in statics.Where(f => !f.IsLiteral && !f.IsInitOnly))
+        {
+            field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        }
+        PlayerPrefs.DeleteAll();
+        foreach (var (key, value) in saved)
+        {
+            PlayerPrefs.SetInt(key, value);
+        }
+        Time.timeScale = 1;
+        Social.Active = new Local();
+        PlayGamesPlatform.Instance.BestScores.Clear();
+        Host.Quit = false;
+        Output = new StringWriter();
+        Console.SetOut(Output);
+        Scenes.Register();
+        Host.Load("StartScreen");
+        Host.RunFrame();
+    }
+
+    // From the start screen into a run of Level1 with the selected weapon and the first open gang.
+    public static void Play()
+    {
+        Do("click PlayButton", "click SelectGangPlay", "wait 0.05", "click StartScreenPlay", "wait 0.05");
+    }
+
+    public static void Do(params string[] commands)
+    {
+        foreach (var command in commands)
+        {
+            Commands.Execute(command);
+        }
+    }
+
+    public static GameObject Object(string name) => Host.Objects().First(o => o.name == name);
+
+    public static string Text(string name) => Object(name).GetComponentInChildren<Text>().text;
+
+    public static bool Shown(string name) => Host.Find(name) != null;
+
+    public static T Script<T>(string name) => Object(name).GetComponent<T>();
+
+    public static int Saved(string key) => PlayerPrefs.GetInt(key);
+
+    public static int Count(string name) => Host.Objects().Count(o => o.name == name && o.activeInHierarchy);
+}
