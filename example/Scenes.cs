@@ -67,7 +67,7 @@ public static class Scenes
             Ui("Canvas", typeof(Canvas), typeof(CanvasScaler)),
             Ui("Menu", "TotalCoinsText", "TotalGemsText", "TotalsButton", "TotalsText", "TimeText", "CoinsButton", "GemsButton"),
             Ui("MenuB"),
-            Ui("StartScreen", "StartScreenHighScoreText", "StartScreenPlay", "StartScreenPause"),
+            Hidden(Ui("StartScreen", "StartScreenHighScoreText", "StartScreenPlay", "StartScreenPause")),
             Ui("CoinsGameObject", "CoinsText"), Ui("GemsGameObject", "GemsText"),
             Ui("PlayMissions", "PlayMissionsText"), Ui("PlayerTotalsColor", typeof(RawImage)),
             Hidden(Ui("CompletedMission")),

@@ -66,4 +66,32 @@ public static class Game
     public static int Saved(string key) => PlayerPrefs.GetInt(key);
 
     public static int Count(string name) => Host.Objects().Count(o => o.name == name && o.activeInHierarchy);
+
+    // Runs frames until the condition holds, for at most a minute of game time.
+    public static void WaitUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 600 && !condition(); i++)
+        {
+            Do("wait 0.1");
+        }
+        Assert.True(condition());
+    }
+
+    // Steers level with the enemy and waits until it has fired at the player.
+    public static void WaitForEnemyBullet(string enemy)
+    {
+        Do("slide Slider " + Object(enemy).transform.position.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        WaitUntil(() => Count("Sphere (1)(Clone)") > 0);
+    }
+
+    // Shoots the enemy with the player's bullet until it dies.
+    public static void Kill(string enemy)
+    {
+        var target = Object(enemy).GetComponent<EnemyScript>();
+        while (target.EnemyTotals > 0)
+        {
+            Do("hit " + enemy + " Sphere(Clone)");
+        }
+        Do("wait 0.05");
+    }
 }
