@@ -80,13 +80,22 @@ public static class Game
     // Steers level with the enemy and waits until it has fired at the player.
     public static void WaitForEnemyBullet(string enemy)
     {
-        Do("slide Slider " + Object(enemy).transform.position.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        WaitUntil(() => Count("Sphere (1)(Clone)") > 0);
+        float x = Object(enemy).transform.position.x;
+        Do("slide Slider " + x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        WaitUntil(() => Host.Objects().Any(o => o.name == "Sphere (1)(Clone)" && o.transform.position.x == x));
+    }
+
+    // Two bumps into an enemy of the first gang take the player's last health.
+    public static void Die()
+    {
+        WaitUntil(() => Count("1(Clone)") > 0);
+        Do("bump Player 1(Clone)", "bump Player 1(Clone)", "wait 0.05");
     }
 
     // Shoots the enemy with the player's bullet until it dies.
     public static void Kill(string enemy)
     {
+        Do("wait 0.05");
         var target = Object(enemy).GetComponent<EnemyScript>();
         while (target.EnemyTotals > 0)
         {

@@ -250,7 +250,6 @@ public class GUIControls : MonoBehaviour
         CompletedMission.SetActive(false);
         DoubleRewards.gameObject.SetActive(true);
         CompletedMissionTimer = 1;
-        StartScreenHighScoreText.text = "High Score:\n" + HighScore;
 
         StartAdTimer = true;
 
@@ -296,6 +295,7 @@ public class GUIControls : MonoBehaviour
 
         //Recall player's high score
         HighScore = PlayerPrefs.GetInt("HighScoreInt");
+        StartScreenHighScoreText.text = "High Score:\n" + HighScore;
 
         //Score multiplier
         if (PlayerPrefs.GetInt("ScoreMultiplier") == 0)
