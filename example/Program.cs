@@ -9,5 +9,13 @@ Host.RunFrame();
 string line;
 while (!Host.Quit && (line = Console.ReadLine()) != null)
 {
-    Commands.Execute(line);
+    try
+    {
+        Commands.Execute(line);
+    }
+    catch (Exception e)
+    {
+        // As in Unity, an exception in a button's listener is printed and the game goes on.
+        Console.WriteLine(e.GetType().Name + ": " + e.Message);
+    }
 }

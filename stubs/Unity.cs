@@ -108,7 +108,11 @@ namespace UnityStandIn
         // The physics engine's part: OTHER's trigger or collider met NAME.
         public static bool Hit(string name, string other) => Meet(name, other, "OnTriggerEnter", o => o.GetComponent<Collider>() ?? o.AddComponent<Collider>());
 
-        public static bool Bump(string name, string other) => Meet(name, other, "OnCollisionEnter", o => new Collision(o));
+        // OTHER's collider meets NAME and parts from it again.
+        public static bool Bump(string name, string other)
+        {
+            return Meet(name, other, "OnCollisionEnter", o => new Collision(o)) && Meet(name, other, "OnCollisionExit", o => new Collision(o));
+        }
 
         static bool Meet(string name, string other, string message, Func<GameObject, object> argument)
         {

@@ -59,6 +59,11 @@ public class LevelTests
         Assert.Equal("Level 2!", Text("LevelUpText"));
         Assert.Equal(6, PlayerScript.SpeedUp);
         Assert.Equal(0.76f, Script<EnemyScript>("2").ShootTimer1P, 3);
+        var roadPiece = Host.Find("Cube(Clone)");
+        Do("bump Player Cube(Clone)", "wait 9.9");
+        Assert.Contains(roadPiece, Host.Objects());
+        Do("wait 0.2");
+        Assert.DoesNotContain(roadPiece, Host.Objects());
     }
 
     [Fact]
@@ -193,6 +198,8 @@ public class LevelTests
         Do("click Leaderboards");
         Assert.Contains("Leaderboard LEADERBOARD_ID_PLACEHOLDER: best score " + Saved("HighScoreInt"), Output.ToString());
         Assert.Equal(1, Saved("PlayerTotals"));
+        Do("click ShowStartScreenButton");
+        Assert.True(Shown("Paused"));
         Do("click RestartGame", "wait 0.05");
         Assert.Equal("Level1", Host.SceneName);
         Assert.False(Shown("StartScreen"));
