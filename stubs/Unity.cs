@@ -162,8 +162,6 @@ namespace UnityEngine
     {
         public string name;
 
-        public override string ToString() => name;
-
         public static T Instantiate<T>(T original) where T : Object
         {
             var go = (GameObject)(Object)original;
@@ -200,8 +198,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t)
         {
-            var go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go != null && !Host.PendingDestroys.ContainsKey(go))
+            var go = (GameObject)obj;
+            if (!Host.PendingDestroys.ContainsKey(go))
             {
                 Host.PendingDestroys[go] = t;
             }
@@ -389,7 +387,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     // Rotations are carried, not composed: Euler angles in degrees.
@@ -414,7 +411,6 @@ namespace UnityEngine
 
         public static Color red => new Color(1, 0, 0);
         public static Color green => new Color(0, 1, 0);
-        public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
     }
 
     public enum KeyCode { R, T, X }
@@ -666,17 +662,18 @@ namespace UnityEngine.UI
         public UnityEvent onClick = new UnityEvent();
     }
 
-    public class Slider : Behaviour
+    // A control that hands each new value to its listeners, as Unity's Slider and Toggle do.
+    public class ValueControl<T> : Behaviour
     {
-        float current;
-        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
+        T current;
+        public UnityEvent<T> onValueChanged = new UnityEvent<T>();
 
-        public float value
+        protected T Value
         {
             get { return current; }
             set
             {
-                if (value != current)
+                if (!EqualityComparer<T>.Default.Equals(value, current))
                 {
                     current = value;
                     onValueChanged.Invoke(value);
@@ -685,23 +682,14 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Behaviour
+    public class Slider : ValueControl<float>
     {
-        bool on;
-        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+        public float value { get { return Value; } set { Value = value; } }
+    }
 
-        public bool isOn
-        {
-            get { return on; }
-            set
-            {
-                if (value != on)
-                {
-                    on = value;
-                    onValueChanged.Invoke(value);
-                }
-            }
-        }
+    public class Toggle : ValueControl<bool>
+    {
+        public bool isOn { get { return Value; } set { Value = value; } }
     }
 
     public class CanvasScaler : Behaviour
