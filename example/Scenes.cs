@@ -51,6 +51,8 @@ public static class Scenes
             ["GUIGameObject"] = "GUI", ["E1"] = "1", ["E2"] = "2", ["E3"] = "3", ["E4"] = "4", ["Enemy"] = "1", ["PistolEnemy"] = "5",
             ["GunScript.Bullet"] = "Sphere", ["EnemyScript.Bullet"] = "Sphere (1)",
         });
+        // Start runs in this order: the player before its gun and the enemies (they read its weapon),
+        // ObjectSpawn before the GUI (which reads its gang), the GUI before the enemies (they read its level).
         scene.Roots.AddRange(new[]
         {
             World("Player", typeof(Rigidbody), typeof(Animator), typeof(AudioSource), typeof(IKControl), typeof(PlayerScript),
