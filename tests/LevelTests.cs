@@ -219,7 +219,8 @@ public class LevelTests
         Do("click PlayButton", "click SelectGangPlay", "wait 0.05", "key w", "wait 0.05");
         Assert.Equal("4", Text("TotalsText"));
         Assert.True(DateTime.Parse(PlayerPrefs.GetString("New")) > DateTime.Now.AddMinutes(29));
-        PlayerPrefs.SetString("New", DateTime.Now.AddSeconds(-1).ToString());
+        // Already past, and never in the hour after midnight, when the countdown is not written.
+        PlayerPrefs.SetString("New", DateTime.Today.AddSeconds(-1).ToString());
         Do("wait 0.05");
         Assert.Equal(5, Saved("PlayerTotals"));
         Assert.Equal("5/5", Text("TimeText"));
