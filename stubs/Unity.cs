@@ -448,7 +448,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
+        public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static void SetInt(string key, int value) => values[key] = value;
         public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
         public static void SetString(string key, string value) => values[key] = value;

@@ -38,6 +38,12 @@ public class LevelTests
         Do("click StartScreenPlay", "wait 0.05");
         Assert.False(Shown("StartScreen"));
         Assert.Equal(1, Time.timeScale);
+
+        NewRun(("PlayerTotals", 5));
+        Do("click PlayButton", "click SelectGangPlay", "wait 0.05", "click StartScreenPause", "click PausedGraphics", "click GraphicsExit");
+        Do("click StartScreenPause", "click PausedStartScreen", "wait 0.05", "click PlayButton", "click SelectGangPlay", "wait 0.05");
+        Assert.Equal(30, Script<Slider>("ShadowsDistanceSlider").value);
+        Assert.Equal(30, QualitySettings.shadowDistance);
     }
 
     [Fact]
@@ -240,7 +246,7 @@ public class LevelTests
     [Fact]
     public void VestIsBoughtForCoinsOrGemsAndPutOnInTheFirstFiveSeconds()
     {
-        NewRun(("CurrentMission", 3), ("TotalCoinsInt", 500), ("TotalGemsInt", 500));
+        NewRun(("CurrentMission", 3), ("TotalCoinsInt", 500), ("TotalGemsInt", 100));
         Play();
         Do("click VestButton");
         Assert.True(Shown("BuyVest"));
@@ -256,6 +262,7 @@ public class LevelTests
         Do("click VestButton", "wait 0.05");
         Assert.Equal(1, Time.timeScale);
         Assert.True(GUIControls.WithVest);
+        Assert.Equal(1, Saved("TotalBulletproofVests"));
         Assert.True(Shown("PlayerArmorSlider"));
         Assert.False(Shown("VestButton"));
 
@@ -290,5 +297,7 @@ public class LevelTests
         Do("key x");
         Assert.Equal(0, Saved("TotalGemsInt"));
         Assert.Equal(0, Saved("CurrentMission"));
+        Do("wait 0.05", "key r");
+        Assert.Equal(100, Saved("TotalGemsInt"));
     }
 }

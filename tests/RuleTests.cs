@@ -69,6 +69,23 @@ public class RuleTests
             gems[i] = Saved("TotalGemsInt");
         }
         Assert.Equal(new[] { 2000, 1900, 1600, 1100, 100 }, gems);
+
+        NewRun(("TotalGemsInt", 95));
+        Play();
+        Die();
+        // As the ad service does when the video ends after the click
+        Script<GUIControls>("GUI").WatchedContinuePlayingVideo = true;
+        Do("wait 0.05");
+        Assert.False(Shown("ContinuePlaying"));
+        Assert.Equal(100, Script<PlayerScript>("Player").PlayerTotals);
+        WaitUntil(() => Count("1(Clone)") > 0);
+        Kill("1(Clone)");
+        Do("hit Player Gem");
+        Die();
+        Assert.Equal("Get Gems", Text("ContinuePlayingYes"));
+        Do("click ContinuePlayingYes");
+        Assert.True(Shown("GemsVideo"));
+        Assert.Equal(100, Saved("TotalGemsInt"));
     }
 
     [Fact]

@@ -535,7 +535,7 @@ public class GUIControls : MonoBehaviour
         else
         {
             GraphicsQualitySlider.value = PlayerPrefs.GetInt("GraphicsQualitySliderValue");
-            ShadowsDistanceSlider.value = PlayerPrefs.GetInt("ShadowsDistanceSliderValue");
+            ShadowsDistanceSlider.value = PlayerPrefs.GetInt("ShadowsDistanceSliderValue", 30);
 
             if (PlayerPrefs.GetInt("GraphicsQualitySliderValue") == 1)
             {
@@ -561,7 +561,7 @@ public class GUIControls : MonoBehaviour
                 DirectionalLight.shadows = LightShadows.Soft;
             }
 
-            QualitySettings.shadowDistance = PlayerPrefs.GetInt("ShadowsDistanceSliderValue");
+            QualitySettings.shadowDistance = PlayerPrefs.GetInt("ShadowsDistanceSliderValue", 30);
         }
     }
 
@@ -1159,6 +1159,9 @@ public class GUIControls : MonoBehaviour
                     StartContinuePlayingTimer = true;
                     Time.timeScale = .3f;
                     AddContinueTotals = true;
+                    Player.GetComponent<PlayerScript>().PlayerTotals = 100;
+                    PlayerTotalsColor.GetComponent<RawImage>().color = Color.green;
+                    PlayerTotalsSlider.value = 100;
                     WatchedContinuePlayingVideo = false;
                     WatchedRewardedVideoAd = true;
                 }
@@ -1210,7 +1213,7 @@ public class GUIControls : MonoBehaviour
 
             if (TimesContinuedPlaying == 1)
             {
-                if (PlayerPrefs.GetInt("TotalGemsInt") >= 100)
+                if (PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 100)
                 {
                     ContinuePlayingYes.GetComponentInChildren<Text>().text = "Yes";
                 }
@@ -1222,7 +1225,7 @@ public class GUIControls : MonoBehaviour
 
             if (TimesContinuedPlaying == 2)
             {
-                if (PlayerPrefs.GetInt("TotalGemsInt") >= 300)
+                if (PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 300)
                 {
                     ContinuePlayingYes.GetComponentInChildren<Text>().text = "Yes";
                 }
@@ -1233,7 +1236,7 @@ public class GUIControls : MonoBehaviour
             }
             if (TimesContinuedPlaying == 3)
             {
-                if (PlayerPrefs.GetInt("TotalGemsInt") >= 500)
+                if (PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 500)
                 {
                     ContinuePlayingYes.GetComponentInChildren<Text>().text = "Yes";
                 }
@@ -1245,7 +1248,7 @@ public class GUIControls : MonoBehaviour
 
             if (TimesContinuedPlaying > 3)
             {
-                if (PlayerPrefs.GetInt("TotalGemsInt") >= 1000)
+                if (PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 1000)
                 {
                     ContinuePlayingYes.GetComponentInChildren<Text>().text = "Yes";
                 }
@@ -1479,6 +1482,7 @@ public class GUIControls : MonoBehaviour
         if (Input.GetKeyDown("x"))
         {
             PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetString("New", DateTime.Now.ToString());
         }
     }
 
@@ -1566,7 +1570,7 @@ public class GUIControls : MonoBehaviour
             {
                 PlayMissionsText.text = "Score a total of\n50,000 Points";
             }
-            else if (PlayerPrefs.GetInt("CurrentMission") == 50)
+            else if (PlayerPrefs.GetInt("CurrentMission") > 20)
             {
                 PlayMissionsText.text = "All missions completed!\nThank you for playing!";
             }
@@ -1752,7 +1756,7 @@ public class GUIControls : MonoBehaviour
                 WatchedContinuePlayingVideo = false;
             }
         }
-        else if ((TimesContinuedPlaying == 1 && PlayerPrefs.GetInt("TotalGemsInt") >= 100) || (TimesContinuedPlaying == 2 && PlayerPrefs.GetInt("TotalGemsInt") >= 300) || (TimesContinuedPlaying == 3 && PlayerPrefs.GetInt("TotalGemsInt") >= 500) || (TimesContinuedPlaying > 3 && PlayerPrefs.GetInt("TotalGemsInt") >= 1000))
+        else if ((TimesContinuedPlaying == 1 && PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 100) || (TimesContinuedPlaying == 2 && PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 300) || (TimesContinuedPlaying == 3 && PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 500) || (TimesContinuedPlaying > 3 && PlayerPrefs.GetInt("TotalGemsInt") - PlayerGems >= 1000))
         {
             ContinuePlaying.SetActive(false);
             PlayerPrefs.SetInt("TotalCoinsInt", PlayerPrefs.GetInt("TotalCoinsInt") - PlayerCoins);
@@ -1883,6 +1887,7 @@ public class GUIControls : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalBulletproofVests") >= 1)
         {
             WithVest = true;
+            PlayerPrefs.SetInt("TotalBulletproofVests", PlayerPrefs.GetInt("TotalBulletproofVests") - 1);
             VestButton.gameObject.SetActive(false);
             PlayerArmorSlider.gameObject.SetActive(true);
             gameObject.GetComponent<AudioSource>().PlayOneShot(LevelUpSound);
@@ -1915,7 +1920,7 @@ public class GUIControls : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalGemsInt") >= 100)
         {
             PlayerPrefs.SetInt("TotalBulletproofVests", PlayerPrefs.GetInt("TotalBulletproofVests") + 1);
-            PlayerPrefs.SetInt("TotalGemsInt", PlayerPrefs.GetInt("TotalGemsInt") - 500);
+            PlayerPrefs.SetInt("TotalGemsInt", PlayerPrefs.GetInt("TotalGemsInt") - 100);
             gameObject.GetComponent<AudioSource>().PlayOneShot(LevelUpSound);
         }
         else

@@ -188,7 +188,7 @@ public class ObjectSpawn : MonoBehaviour {
 			SpawnBox = true;
 		}
 		if (SpawnBox == true) {
-			GameObject ClonedBox = Instantiate(Box, new Vector3(Random.Range(-2, 2), Player.transform.position.y, Player.transform.position.z + 40), Quaternion.identity) as GameObject;
+			GameObject ClonedBox = Instantiate(Box, new Vector3(Random.Range(-2, 3), Player.transform.position.y, Player.transform.position.z + 40), Quaternion.identity) as GameObject;
 			SpawnBox = false;
 			//box timer
 			if (PlayerPrefs.GetInt("GangInt") <= 3) {
@@ -208,7 +208,7 @@ public class ObjectSpawn : MonoBehaviour {
 		if (SpawnCube == true) {
 			GameObject ClonedCube = Instantiate (Cube, new Vector3 (CubePosV3.x, CubePosV3.y, CubePosZ), Quaternion.identity) as GameObject;
 			GameObject ClonedCubeS = Instantiate (CubeS, new Vector3 (9, -2.6f, CubePosZ), Quaternion.identity) as GameObject;
-			GameObject ClonedCubeS1 = Instantiate (CubeS, new Vector3 (-9, -2.6f, CubePosZ), Quaternion.identity) as GameObject;
+			GameObject ClonedCubeS1 = Instantiate (CubeS1, new Vector3 (-9, -2.6f, CubePosZ), Quaternion.identity) as GameObject;
 
 			if (SpawnTreesInt == 1) {
 				GameObject ClonedTreesP = Instantiate (TreesP, new Vector3 (0, 0, CubePosZ), Quaternion.identity) as GameObject;
