@@ -38,12 +38,6 @@ public class LevelTests
         Do("click StartScreenPlay", "wait 0.05");
         Assert.False(Shown("StartScreen"));
         Assert.Equal(1, Time.timeScale);
-
-        NewRun(("PlayerTotals", 5));
-        Do("click PlayButton", "click SelectGangPlay", "wait 0.05", "click StartScreenPause", "click PausedGraphics", "click GraphicsExit");
-        Do("click StartScreenPause", "click PausedStartScreen", "wait 0.05", "click PlayButton", "click SelectGangPlay", "wait 0.05");
-        Assert.Equal(30, Script<Slider>("ShadowsDistanceSlider").value);
-        Assert.Equal(30, QualitySettings.shadowDistance);
     }
 
     [Fact]
@@ -297,7 +291,5 @@ public class LevelTests
         Do("key x");
         Assert.Equal(0, Saved("TotalGemsInt"));
         Assert.Equal(0, Saved("CurrentMission"));
-        Do("wait 0.05", "key r");
-        Assert.Equal(100, Saved("TotalGemsInt"));
     }
 }

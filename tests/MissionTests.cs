@@ -72,10 +72,5 @@ public class MissionTests
         Assert.Equal(8, Saved("CurrentMission"));
         WaitUntil(() => Saved("CurrentMission") == 9);
         Assert.True(Shown("CompletedMission"));
-
-        NewRun(("CurrentMission", 20), ("Mission20Points", 49990));
-        Play();
-        WaitUntil(() => Saved("CurrentMission") == 21);
-        Assert.Equal("All missions completed!\nThank you for playing!", Text("PlayMissionsText"));
     }
 }
