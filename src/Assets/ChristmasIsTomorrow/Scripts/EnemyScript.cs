@@ -182,7 +182,7 @@ public class EnemyScript : MonoBehaviour {
 
         if (WithPistol == true)
         {
-            PlayerScript.EnemyBulletTotals = 10;
+            PlayerScript.EnemyBulletDamage = 10;
 
             if (GUIControls.CurrentLevel == 1)
             {
@@ -213,7 +213,7 @@ public class EnemyScript : MonoBehaviour {
 
         else if (WithG12 == true)
         {
-            PlayerScript.EnemyBulletTotals = 30;
+            PlayerScript.EnemyBulletDamage = 30;
 
             if (GUIControls.CurrentLevel == 1)
             {
@@ -244,7 +244,7 @@ public class EnemyScript : MonoBehaviour {
 
         else if (WithUZI == true)
         {
-            PlayerScript.EnemyBulletTotals = 20;
+            PlayerScript.EnemyBulletDamage = 20;
 
             if (GUIControls.CurrentLevel == 1)
             {
@@ -275,7 +275,7 @@ public class EnemyScript : MonoBehaviour {
 
         else if (WithM4 == true)
         {
-            PlayerScript.EnemyBulletTotals = 30;
+            PlayerScript.EnemyBulletDamage = 30;
 
             if (GUIControls.CurrentLevel == 1)
             {

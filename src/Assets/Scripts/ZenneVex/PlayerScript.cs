@@ -18,7 +18,7 @@ public class PlayerScript : MonoBehaviour {
 	public int ArmorTotals;
 	public static int TotalEnemiesShot;
 
-	public static int EnemyBulletTotals;
+	public static int EnemyBulletDamage;
 
 	public GameObject CoinsSoundGameObject;
 	public AudioClip CoinsSound;
@@ -58,7 +58,7 @@ public class PlayerScript : MonoBehaviour {
 		//Bullet
 		if (other.gameObject.name == "Sphere (1)(Clone)") {
 			if (GUIControls.WithVest == false) {
-				PlayerTotals -= EnemyBulletTotals;
+				PlayerTotals -= EnemyBulletDamage;
 			} else {
 				ArmorTotals -= 50;
 			}
