@@ -11,10 +11,10 @@ public class LeaderboardsScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		if (SceneManager.GetActiveScene ().name == "StartScreen" && StartScreenScript.SetActive == false) {
+		if (SceneManager.GetActiveScene ().name == "StartScreen" && StartScreenScript.PlayGamesActivated == false) {
 			GooglePlayGames.PlayGamesPlatform.Activate ();
 			LogIn ();
-			StartScreenScript.SetActive = true;
+			StartScreenScript.PlayGamesActivated = true;
 		}
 	}
 

@@ -82,7 +82,7 @@ public class StartScreenScript : MonoBehaviour
     public static bool DisplayX;
     public static bool CanvasMatch1;
     public GameObject Loading;
-	public static bool SetActive;
+	public static bool PlayGamesActivated;
 	
 
 	private void Start()
