@@ -441,12 +441,11 @@ public class GUIControls : MonoBehaviour
         }
 
         //Size of the screen
-        float hxw = Screen.width;
-        float lxh = Screen.height;
-        float wxh;
-        wxh = hxw / lxh;
+        float width = Screen.width;
+        float height = Screen.height;
+        float aspectRatio = width / height;
 
-        if (wxh >= .46f && wxh <= .47f)
+        if (aspectRatio >= .46f && aspectRatio <= .47f)
         {
             DisplayX = true;
         }
@@ -455,7 +454,7 @@ public class GUIControls : MonoBehaviour
             DisplayX = false;
         }
 
-        if (wxh >= .73f && wxh <= .76)
+        if (aspectRatio >= .73f && aspectRatio <= .76)
         {
             CanvasMatch1 = true;
         }
