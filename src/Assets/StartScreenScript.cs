@@ -164,7 +164,7 @@ public class StartScreenScript : MonoBehaviour
         }
         float width = Screen.width;
         float height = Screen.height;
-        if ((width) / height >= 0.46f && (width) / height <= 0.47f)
+        if (width / height >= 0.46f && width / height <= 0.47f)
         {
             DisplayX = true;
         }
@@ -172,7 +172,7 @@ public class StartScreenScript : MonoBehaviour
         {
             DisplayX = false;
         }
-        if ((width) / height >= 0.73f && (width) / height <= 0.76)
+        if (width / height >= 0.73f && width / height <= 0.76)
         {
             CanvasMatch1 = true;
         }
